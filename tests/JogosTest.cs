@@ -178,6 +178,42 @@ public class JogosTest : Cena {
 	}
 
 	[Fact]
+	public void TrianguloCaiPousaMolhaEPula () {
+		Controller controle = Triangulo();
+		controle.enabled = false;
+		GameObject triangulo = controle.gameObject;
+		triangulo.layer = 8;
+		Rigidbody2D corpo = triangulo.GetComponent<Rigidbody2D>();
+		Despenca despenca = triangulo.AddComponent<Despenca>();
+		despenca.col = new[] { triangulo.AddComponent<Collider2D>(), triangulo.AddComponent<Collider2D>() };
+		despenca.olho = Clip("olho");
+		despenca.molha = Clip("molha");
+		Engine.Frame(0.1f);
+		triangulo.SendMessage("OnMouseDown");
+		Assert.True(triangulo.GetComponent<Animator>().GetBool("caindoArvore"));
+		triangulo.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = new GameObject("galho") });
+		Assert.False(corpo.isKinematic);
+		Assert.Equal(8, triangulo.layer);
+		triangulo.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = Objeto<Collider2D>("ground").gameObject });
+		Assert.True(corpo.isKinematic);
+		Assert.Equal(0, triangulo.layer);
+
+		Collider2D agua = Objeto<Collider2D>("molhaPe");
+		triangulo.SendMessage("OnTriggerEnter2D", agua);
+		triangulo.SendMessage("OnTriggerExit2D", agua);
+		triangulo.SendMessage("OnTriggerEnter2D", Objeto<Collider2D>("galho"));
+		Assert.Equal(2, Linhas.Count(l => l == "play molha"));
+		triangulo.SendMessage("Pula");
+		Assert.True(corpo.velocity.y > 0);
+		Assert.False(despenca.col[0].enabled);
+		Assert.True(despenca.col[1].enabled);
+		triangulo.SendMessage("Som1");
+		Assert.Contains("play olho", Linhas);
+		triangulo.SendMessage("AtivaControlador");
+		Assert.True(controle.enabled);
+	}
+
+	[Fact]
 	public void Cena3DerrubaOTriangulo () {
 		Despenca despenca = Triangulo().gameObject.AddComponent<Despenca>();
 		Objeto<cenaTres>("cena");

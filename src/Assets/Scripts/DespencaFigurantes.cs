@@ -20,7 +20,7 @@ public class DespencaFigurantes : MonoBehaviour {
 		Destroy(this);
 	}
 
-	void OnCollision2DEnter(Collision2D other)
+	void OnCollisionEnter2D(Collision2D other)
 	{
 		if(other.gameObject.tag == "ground"){
 			GetComponent<Rigidbody2D>().isKinematic =  true;

@@ -21,7 +21,7 @@ public class Despenca : MonoBehaviour {
 		animaTriang.SetTrigger ("caindoArvore");
 	}
 
-	void OnCollision2DEnter(Collision2D other)
+	void OnCollisionEnter2D(Collision2D other)
 	{
 		if(other.gameObject.tag == "ground"){
 			print ("enconstou");
