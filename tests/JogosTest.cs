@@ -21,7 +21,9 @@ public class JogosTest : Cena {
 		GameObject copia = GameObject.FindGameObjectsWithTag("bolha")[1];
 		Engine.Frame(1);
 		Assert.Equal(new Vector3(0, 0.01f, 0), copia.transform.position);
-		Engine.Frame(19);
+		Engine.Frame(18);
+		Assert.DoesNotContain("play morre", Linhas);
+		Engine.Frame(1);
 		Assert.Contains("play morre", Linhas);
 		Assert.DoesNotContain(copia, GameObject.FindGameObjectsWithTag("bolha"));
 	}
