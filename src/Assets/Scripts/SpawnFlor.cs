@@ -9,7 +9,7 @@ public class SpawnFlor : MonoBehaviour {
 	}
 
 	public void CriaVaso () {
-		GameObject florPrefab = (GameObject)Instantiate(flores[Random.Range(0, flores.Length)]);
+		Instantiate(flores[Random.Range(0, flores.Length)]);
 	}
 	
 	void Update () {
