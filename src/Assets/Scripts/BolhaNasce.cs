@@ -33,6 +33,6 @@ public class BolhaNasce : MonoBehaviour {
 		GameObject bolhaPrefab = Instantiate(bolha, transform.position, transform.rotation) as GameObject;
 		yield return new WaitForSeconds(20);
 		AudioSource.PlayClipAtPoint(morre, transform.position);
-		Destroy(bolhaPrefab.gameObject);
+		Destroy(bolhaPrefab);
 	}
 }

@@ -8,7 +8,7 @@ public class Randomiza : MonoBehaviour {
 		List<Transform> childList = new List<Transform>();
 		
 		for (int i = 0; i < transform.childCount; i++) {
-			childList.Add(transform.GetChild(i).transform);
+			childList.Add(transform.GetChild(i));
 		}
 		
 		children = childList.ToArray();
