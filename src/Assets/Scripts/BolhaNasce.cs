@@ -30,9 +30,9 @@ public class BolhaNasce : MonoBehaviour {
 
 	IEnumerator Bolha(){
 		AudioSource.PlayClipAtPoint(nasce, transform.position);
-		GameObject bolhaPrefab = Instantiate(bolha, transform.position, transform.rotation) as GameObject;
+		GameObject novaBolha = Instantiate(bolha, transform.position, transform.rotation) as GameObject;
 		yield return new WaitForSeconds(20);
 		AudioSource.PlayClipAtPoint(morre, transform.position);
-		Destroy(bolhaPrefab);
+		Destroy(novaBolha);
 	}
 }
